@@ -10,7 +10,7 @@ public class Rotation1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// X turns by speed degrees each frame, not per second.
-		transform.Rotate (new Vector3 (speed, 0f, 0f*Time.deltaTime));	
+		// X turns by speed degrees per second of game time.
+		transform.Rotate (new Vector3 (speed*Time.deltaTime, 0f, 0f));	
 	}
 }
