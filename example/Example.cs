@@ -43,9 +43,10 @@ public static class Example {
 			return string.Join (", ", Engine.Prefs.Select (p => p.Key + "=" + p.Value)) + "\n" + Screen ();
 		default:
 			bool speed = words[0] == "speed";
-			GameObject target = GameObject.Find (words[speed ? 1 : 0]);
+			string name = words[speed ? 1 : 0];
+			GameObject target = GameObject.Find (name);
 			if (target == null)
-				return words[speed ? 1 : 0] + " is not on screen";
+				return name + " is not on screen";
 			if (speed)
 				target.GetComponent<Rigidbody> ().velocity = new Vector3 (Number (words[2]), 0f, 0f);
 			else

@@ -43,7 +43,7 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.realtimeSinceStartup += seconds;
 			gameTime += Time.deltaTime;
-			var scripts = Objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			List<MonoBehaviour> scripts = Scripts ();
 			foreach (var script in scripts.Where (s => s.Running && !s.started).ToList ()) {
 				script.started = true;
 				Call (script, "Start");
@@ -83,12 +83,14 @@ namespace UnityEngine
 
 		/// Awake for each script whose object is active in the hierarchy and that has not woken yet.
 		internal static void Wake () {
-			foreach (var script in Objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ())
+			foreach (var script in Scripts ())
 				if (!script.awoken && script.gameObject.activeInHierarchy) {
 					script.awoken = true;
 					Call (script, "Awake");
 				}
 		}
+
+		static List<MonoBehaviour> Scripts () => Objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 
 		internal static bool Call (object target, string method) {
 			MethodInfo found = target.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
