@@ -16,9 +16,8 @@ public class level_manage : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Saved level RobotN hides level2 through levelN, and exactly one branch can match. Any
-		// other value, including empty or Robot11 and up, hides nothing. level11 to level15 are
-		// never touched here. The same result is applied every frame.
+		// Saved level RobotN (2..15) hides level2 through levelN, and exactly one branch can match.
+		// Any other value, including empty, hides nothing. The same result is applied every frame.
 		if (levelreached == "Robot2")
 			level2.SetActive (false);
 		if (levelreached == "Robot3") {
@@ -80,6 +79,76 @@ public class level_manage : MonoBehaviour {
 			level8.SetActive (false);
 			level9.SetActive (false);
 			level10.SetActive (false);
+		}
+		if (levelreached == "Robot11") {
+			level2.SetActive (false);
+			level3.SetActive (false);
+			level4.SetActive (false);
+			level5.SetActive (false);
+			level6.SetActive (false);
+			level7.SetActive (false);
+			level8.SetActive (false);
+			level9.SetActive (false);
+			level10.SetActive (false);
+			level11.SetActive (false);
+		}
+		if (levelreached == "Robot12") {
+			level2.SetActive (false);
+			level3.SetActive (false);
+			level4.SetActive (false);
+			level5.SetActive (false);
+			level6.SetActive (false);
+			level7.SetActive (false);
+			level8.SetActive (false);
+			level9.SetActive (false);
+			level10.SetActive (false);
+			level11.SetActive (false);
+			level12.SetActive (false);
+		}
+		if (levelreached == "Robot13") {
+			level2.SetActive (false);
+			level3.SetActive (false);
+			level4.SetActive (false);
+			level5.SetActive (false);
+			level6.SetActive (false);
+			level7.SetActive (false);
+			level8.SetActive (false);
+			level9.SetActive (false);
+			level10.SetActive (false);
+			level11.SetActive (false);
+			level12.SetActive (false);
+			level13.SetActive (false);
+		}
+		if (levelreached == "Robot14") {
+			level2.SetActive (false);
+			level3.SetActive (false);
+			level4.SetActive (false);
+			level5.SetActive (false);
+			level6.SetActive (false);
+			level7.SetActive (false);
+			level8.SetActive (false);
+			level9.SetActive (false);
+			level10.SetActive (false);
+			level11.SetActive (false);
+			level12.SetActive (false);
+			level13.SetActive (false);
+			level14.SetActive (false);
+		}
+		if (levelreached == "Robot15") {
+			level2.SetActive (false);
+			level3.SetActive (false);
+			level4.SetActive (false);
+			level5.SetActive (false);
+			level6.SetActive (false);
+			level7.SetActive (false);
+			level8.SetActive (false);
+			level9.SetActive (false);
+			level10.SetActive (false);
+			level11.SetActive (false);
+			level12.SetActive (false);
+			level13.SetActive (false);
+			level14.SetActive (false);
+			level15.SetActive (false);
 		}
 		
 

@@ -29,9 +29,9 @@ public class restartlevel : MonoBehaviour {
 		}
 
 		// Clears the stored total score and undoes pause or failure state so the reloaded level
-		// runs.
+		// runs; audio stays paused when sound is off.
 		PlayerPrefs.SetInt ("totalscore", 0);
-		AudioListener.pause = false;
+		AudioListener.pause = PlayerPrefs.GetInt ("sound", 1) == 0;
 		Time.timeScale = 1;
 		// Reloads the current scene by name.
 		Application.LoadLevel (Application.loadedLevelName);

@@ -31,9 +31,9 @@ public class resume : MonoBehaviour {
 		else{
 			ampiriSDK.sdk.LoadAndShowFullscreen();
 		}
-		// Restores what Pause froze: time, audio and the pause menu.
+		// Restores what Pause froze: time, audio (left paused when sound is off) and the pause menu.
 		Time.timeScale = 1;
-		AudioListener.pause = false;
+		AudioListener.pause = PlayerPrefs.GetInt ("sound", 1) == 0;
 		pausemenu.SetActive(false);
 
 

@@ -45,10 +45,10 @@ public class rightarrow : MonoBehaviour {
 		Image.SetActive(true);
 		Debug.Log(levelreached);
 		// The select button is hidden first and shown again only when the saved level is Robot5
-		// through Robot10, so bus2 stays unselectable before that.
+		// through Robot15, so bus2 stays unselectable before that.
 		selectbtn.SetActive(false);
 		
-		if(levelreached == "Robot5" ||levelreached == "Robot6" ||levelreached == "Robot7" ||levelreached == "Robot8" ||levelreached == "Robot9" ||levelreached == "Robot10" )
+		if(levelreached == "Robot5" ||levelreached == "Robot6" ||levelreached == "Robot7" ||levelreached == "Robot8" ||levelreached == "Robot9" ||levelreached == "Robot10" ||levelreached == "Robot11" ||levelreached == "Robot12" ||levelreached == "Robot13" ||levelreached == "Robot14" ||levelreached == "Robot15" )
 		selectbtn.SetActive(true);
 		isbusselected = true;
 	}

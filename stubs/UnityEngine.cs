@@ -218,6 +218,7 @@ namespace UnityEngine
 		public static void SetString (string key, string value) => Engine.Prefs[key] = value;
 		public static string GetString (string key) => Engine.Prefs.TryGetValue (key, out object value) ? value as string ?? "" : "";
 		public static void SetInt (string key, int value) => Engine.Prefs[key] = value;
+		public static int GetInt (string key, int defaultValue = 0) => Engine.Prefs.TryGetValue (key, out object value) && value is int number ? number : defaultValue;
 		public static void SetFloat (string key, float value) => Engine.Prefs[key] = value;
 	}
 

@@ -76,6 +76,7 @@ public class JobTests {
 	[Theory]
 	[InlineData ("Robot4", false)]
 	[InlineData ("Robot5", true)]
+	[InlineData ("Robot11", true)]
 	public void SecondRobotSelectableFromRobot5 (string savedlevel, bool selectable) {
 		Example.Load ("Bus_Selection");
 		PlayerPrefs.SetString ("savedlevel", savedlevel);
@@ -97,7 +98,7 @@ public class JobTests {
 	[Theory]
 	[InlineData ("Robot2", 2)]
 	[InlineData ("Robot10", 10)]
-	[InlineData ("Robot11", 1)]
+	[InlineData ("Robot11", 11)]
 	public void SavedLevelUnlocksLevelsUpToIt (string savedlevel, int unlocked) {
 		Example.Load ("mode_selection");
 		PlayerPrefs.SetString ("savedlevel", savedlevel);
@@ -162,6 +163,10 @@ public class JobTests {
 		Play ("Robot1", "PauseButton OnMouseDown", "Resume OnMouseDown");
 		Assert.Contains ("full-screen ad shown", printed.ToString ());
 		Assert.True (Time.timeScale == 1 && !AudioListener.pause && !Shown ("PauseMenu"));
+		PlayerPrefs.SetInt ("sound", 0);
+		Example.Run ("PauseButton OnMouseDown");
+		Example.Run ("Resume OnMouseDown");
+		Assert.True (AudioListener.pause);
 	}
 
 	[Fact]
@@ -178,6 +183,10 @@ public class JobTests {
 		Assert.Equal (0, Engine.Prefs["totalscore"]);
 		Assert.True (Time.timeScale == 1 && !AudioListener.pause && !Shown ("PauseMenu"));
 		Assert.Equal ("Robot1", Application.loadedLevelName);
+		PlayerPrefs.SetInt ("sound", 0);
+		Example.Run ("PauseButton OnMouseDown");
+		Example.Run ("Restart OnMouseDown");
+		Assert.True (AudioListener.pause);
 	}
 
 	[Fact]
