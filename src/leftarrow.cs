@@ -14,7 +14,7 @@ public class leftarrow : MonoBehaviour {
 
 	public int valueforlock;
 
-	string isjeeplocked;
+	string levelreached;
 
 
 	bool isbusselected;
@@ -24,7 +24,7 @@ public class leftarrow : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Read once in Start, so a savedlevel written later in this scene is not seen here.
-		isjeeplocked = PlayerPrefs.GetString ("savedlevel");
+		levelreached = PlayerPrefs.GetString ("savedlevel");
 	
 	}
 	
@@ -32,7 +32,7 @@ public class leftarrow : MonoBehaviour {
 	void Update () {
 
 		// Only the exact value Robot5 re-enables the select button each frame.
-		if (isjeeplocked == "Robot5") {
+		if (levelreached == "Robot5") {
 			selectbtn.SetActive(true);
 		}
 			
