@@ -42,7 +42,6 @@ public class playgame : MonoBehaviour {
 
 
 
-		string mmm = myGUID.ToString ();
 		GooglePlayGames.PlayGamesPlatform.Activate ();
 		if (!Social.localUser.authenticated) 
 		{
