@@ -6,7 +6,7 @@ using Xunit;
 // The engine's state is static: one test at a time.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-/// One test a job of shared/JOBS.md, each through the example's scenes.
+/// One test for each thing the scripts let a player do, each through the example's scenes.
 public class JobTests {
 	readonly StringWriter printed = new StringWriter ();
 
